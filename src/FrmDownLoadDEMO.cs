@@ -457,6 +457,7 @@ namespace ObvoVio
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "道道通一键升级助手V0.1";
             this.Load += new System.EventHandler(this.FrmDownLoadDEMO_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDownLoadDEMO_FormClosing);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             this.statusStrip1.ResumeLayout(false);
@@ -667,7 +668,7 @@ namespace ObvoVio
             {
                 uint n = (uint)Math.Pow(2, i);
 
-                if ((n | Mask) == n)
+                if ((n & Mask) == n)
                 {
                     volumes.Add((char)('A' + i));
                 }

@@ -133,7 +133,7 @@ namespace ObvoVio
                             {
                                 if (ftpClient.Download(strPath, remotingFolderData + "/FenleRex.rar", pgBarShow))
                                 {
-                                    if (WinRARCSharp.unCompressRAR(ObvoVio.strDrive + ":\\" + this.localSetupFolder, strPath + "/", strName))
+                                    if (WinRARCSharp.unCompressRAR(ObvoVio.strDrive + ":\\" + this.localSetupFolder, strPath + "/", "FenleRex.rar"))
                                     {
                                         if (ftpClient.Download(strPath, remotingFolderUpdateData + "/17版.rar", pgBarShow))
                                         {

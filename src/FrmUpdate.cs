@@ -9,6 +9,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Management;
 using System.Security.Cryptography;
+using DES = LibUtil.DES;
 namespace ObvoVio
 {
     public partial class FrmUpdate : Form

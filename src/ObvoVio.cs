@@ -371,7 +371,7 @@ namespace ObvoVio
                 pictureBoxFace.Image = null;
             }
             //检测驱动器类型
-            DriveInfo[] DriveInfo = DriveInfo.GetDrives();
+            DriveInfo[] DriveInfo = System.IO.DriveInfo.GetDrives();
 
             // All removable drives are scanned every second. strDrive ends up as the last one
             // found, and Detecting (with its FTP download) runs for each activated drive on every
