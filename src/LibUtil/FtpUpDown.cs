@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -34,26 +35,40 @@ namespace LibUtil
         }
 
         /// <summary>
+        /// 远程路径的 LIST 结果，每行按 Unix 格式切成 9 项：权限 链接数 用户 组 大小 月 日 时间 名字
+        /// </summary>
+        private List<string[]> ListDetails(string remotePath)
+        {
+            List<string[]> entries = new List<string[]>();
+            using (WebResponse response = Connect(remotePath, WebRequestMethods.Ftp.ListDirectoryDetails).GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    string[] fields = line.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    if (fields.Length == 9)
+                    {
+                        entries.Add(fields);
+                    }
+                }
+            }
+            return entries;
+        }
+
+        /// <summary>
         /// 列出远程目录，folders 为 true 时取子目录，否则取文件。
         /// 每个名字后跟一个换行再按换行切开，所以结果的最后一项是 ""。
         /// </summary>
         private string[] GetList(string folderPath, bool folders)
         {
             StringBuilder result = new StringBuilder();
-            FtpWebRequest request = Connect(folderPath, WebRequestMethods.Ftp.ListDirectoryDetails);
-            using (WebResponse response = request.GetResponse())
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            foreach (string[] fields in ListDetails(folderPath))
             {
-                string line;
-                while ((line = reader.ReadLine()) != null)
+                if ((fields[0][0] == 'd') == folders)
                 {
-                    // Unix 格式：权限 链接数 用户 组 大小 月 日 时间 名字
-                    string[] fields = line.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
-                    if (fields.Length == 9 && (line[0] == 'd') == folders)
-                    {
-                        result.Append(fields[8]);
-                        result.Append("\n");
-                    }
+                    result.Append(fields[8]);
+                    result.Append("\n");
                 }
             }
             return result.ToString().Split('\n');
@@ -80,10 +95,8 @@ namespace LibUtil
         /// </summary>
         public long GetFileSize(string remoteFile)
         {
-            using (FtpWebResponse response = (FtpWebResponse)Connect(remoteFile, WebRequestMethods.Ftp.GetFileSize).GetResponse())
-            {
-                return response.ContentLength;
-            }
+            // 由 LIST 取大小：SIZE 命令在 ASCII 模式下会被服务器拒绝
+            return long.Parse(ListDetails(remoteFile)[0][4]);
         }
 
         /// <summary>
