@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ObvoVio.Tests
+{
+    [Collection("forms")]
+    public class DeviceTests
+    {
+        [Fact]
+        public void DriveMasksTurnIntoLettersInBothPrograms()
+        {
+            Assert.Equal(new[] { 'C', 'E' }, ObvoVio.GetVolumes(0x14));
+            Assert.Equal(new[] { 'C', 'E' }, FrmDownLoadDEMO.GetVolumes(0x14));
+            Assert.Empty(ObvoVio.GetVolumes(0));
+            Assert.Equal('A' + 31, FrmDownLoadDEMO.GetVolumes(0x80000000)[0]);
+        }
+
+        [Fact]
+        public void RemovedVolumeClearsTheDeviceState()
+        {
+            ObvoVio.strUserName = "";
+            ObvoVio.strDrive = "E";
+            ObvoVio.strMsg = "磁盘符号：(E:\\)";
+            using (ObvoVio main = new ObvoVio())
+            {
+                main.Show();
+                // DBT_DEVICEREMOVECOMPLETE for a volume (device type 2) with unit mask E
+                IntPtr volume = Marshal.AllocHGlobal(20);
+                Marshal.Copy(new byte[20] { 20, 0, 0, 0, 2, 0, 0, 0, 0, 0, 0, 0, 0x10, 0, 0, 0, 0, 0, 0, 0 }, 0, volume, 20);
+                Message m = Message.Create(main.Handle, 0x219, (IntPtr)0x8004, volume);
+                Ui.Call(main, "DefWndProc", m);
+                Marshal.FreeHGlobal(volume);
+                Assert.Equal("", ObvoVio.strDrive);
+                Assert.Equal("", ObvoVio.strMsg);
+                Assert.Equal("设备未连接", Ui.Get<Label>(main, "lblVersion").Text);
+                Assert.False(Ui.Get<Button>(main, "btnUpdate").Enabled);
+            }
+        }
+
+        [Fact]
+        public void DevicePageListsDisksAndDrawsTheChosenOne()
+        {
+            using (FrmDeviceManage page = new FrmDeviceManage())
+            {
+                Timer answer = Ui.Answer(DialogResult.OK);
+                page.Show();
+                ComboBox disks = Ui.Get<ComboBox>(page, "comboBox1");
+                Assert.Contains("/", disks.Items.Cast<string>());
+                disks.Text = "/";
+                Ui.Click(page, "button1_Click");
+                answer.Stop();
+                Assert.Empty(Ui.Boxes);
+            }
+        }
+
+        [Fact]
+        public void DevicePageResumesAnInterruptedDownload()
+        {
+            Ui.NewFolder();
+            byte[] served = new WebClient().DownloadData("http://www.XXX.com/20120920172200024.flv");
+            File.WriteAllBytes("D:\\aa1.flv" + FrmDeviceManage.PERSIST_EXP, served.Take(1000).ToArray());
+            using (FrmDeviceManage page = new FrmDeviceManage())
+            {
+                page.Show();
+                Ui.Click(page, "button2_Click");
+                Assert.Equal(served, File.ReadAllBytes("D:\\aa1.flv"));
+                Assert.False(File.Exists("D:\\aa1.flv" + FrmDeviceManage.PERSIST_EXP));
+                Assert.Equal(served.Length + "/" + served.Length + "__" + 1.0.ToString("0.00 %"), Ui.Get<Label>(typeof(FrmDeviceManage), "lblText").Text);
+            }
+        }
+    }
+}
