@@ -25,14 +25,14 @@ namespace ObvoVio.Tests
             FrmLoading splash = new FrmLoading();
             ProgressBar bar = Ui.Get<ProgressBar>(splash, "progressBar1");
             Label message = Ui.Get<Label>(splash, "lblLoadMsg");
-            bool mainOpened = false;
+            Form mainOpened = null;
             Timer watch = new Timer { Interval = 100 };
             watch.Tick += delegate
             {
                 Form main = Application.OpenForms["ObvoVio"];
                 if (main != null && main.Visible)
                 {
-                    mainOpened = true;
+                    mainOpened = main;
                     main.Close();
                 }
             };
@@ -40,8 +40,9 @@ namespace ObvoVio.Tests
             splash.Show();
             Assert.True(Ui.PumpUntil(() => bar.Value > 3));
             Assert.NotEqual("label1", message.Text);
-            Assert.True(Ui.PumpUntil(() => mainOpened, 30000));
+            Assert.True(Ui.PumpUntil(() => mainOpened != null, 30000));
             watch.Stop();
+            mainOpened.Dispose();
             Assert.Equal(bar.Maximum, bar.Value);
             Assert.Equal("加载完成", message.Text);
             Assert.False(splash.Visible);
