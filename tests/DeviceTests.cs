@@ -45,10 +45,12 @@ namespace ObvoVio.Tests
         [Fact]
         public void DevicePageListsDisksAndDrawsTheChosenOne()
         {
-            using (FrmDeviceManage page = new FrmDeviceManage())
+            using (ObvoVio main = new ObvoVio())
             {
                 Timer answer = Ui.Answer(DialogResult.OK);
-                page.Show();
+                main.Show();
+                Ui.Click(main, "btnDeviceManage_Click");
+                FrmDeviceManage page = Ui.Get<Panel>(main, "panelShow").Controls.OfType<FrmDeviceManage>().Single();
                 ComboBox disks = Ui.Get<ComboBox>(page, "comboBox1");
                 Assert.Contains("/", disks.Items.Cast<string>());
                 disks.Text = "/";

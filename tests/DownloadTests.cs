@@ -25,9 +25,11 @@ namespace ObvoVio.Tests
         [Fact]
         public void DownloadCentreListsSoftwareDataIncrementsAndCustomerVersions()
         {
-            using (FrmFtp page = new FrmFtp())
+            using (ObvoVio main = new ObvoVio())
             {
-                page.Show();
+                main.Show();
+                Ui.Click(main, "btnDown_Click");
+                FrmFtp page = Ui.Get<Panel>(main, "panelShow").Controls.OfType<FrmFtp>().Single();
                 ListView list = Ui.Get<ListView>(page, "lstView");
                 Ui.Click(page, "btnShow_Click");
                 Assert.Equal(new[] { "RT-H1A03-17AW-K.rar" }, Names(list));
