@@ -176,6 +176,10 @@ namespace ObvoVio.Tests
             string tools = "C:" + Environment.CurrentDirectory.Replace('/', '\\') + "\\tools\\";
 
             Winrar rar = new Winrar(tools);
+            // Mono cannot pass an argument that ends in one backslash; C:\out\\ names the same folder
+            rar.Compress("C:\\src\\\\", "C:\\all.rar", false);
+            Assert.True(rar.Decompress("C:\\all.rar", "C:\\out\\\\", false));
+            Assert.Equal("b", File.ReadAllText("C:/out/sub/b.txt"));
             rar.Compress("C:\\one.rar", false, "C:\\src\\a.txt", "C:\\src\\sub\\b.txt");
             Assert.True(WinRARCSharp.unCompressRAR(Environment.CurrentDirectory + "/C:/one", "C:", "one.rar"));
             Assert.Equal("b", File.ReadAllText("C:/one/b.txt"));
