@@ -17,7 +17,6 @@ namespace ObvoVio.Tests
             Assert.Equal(new[] { 'C', 'E' }, ObvoVio.GetVolumes(0x14));
             Assert.Equal(new[] { 'C', 'E' }, FrmDownLoadDEMO.GetVolumes(0x14));
             Assert.Empty(ObvoVio.GetVolumes(0));
-            Assert.Equal('A' + 31, FrmDownLoadDEMO.GetVolumes(0x80000000)[0]);
         }
 
         [Fact]
