@@ -487,7 +487,7 @@ namespace ObvoVio
                     return;
                 }
                 int sLengh = DownSaveFileDialog.FileName.Length;
-                int i = DownSaveFileDialog.FileName.LastIndexOf("\\") + 1;
+                int i = DownSaveFileDialog.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
                 string strName = DownSaveFileDialog.FileName.Substring(i, sLengh - i);
                 strPath = DownSaveFileDialog.FileName.Substring(0, sLengh - strName.Length - 1);
                 if (strPath.Trim() == "")

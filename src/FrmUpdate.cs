@@ -278,7 +278,7 @@ namespace ObvoVio
             {
                 strPath = FileIO.readFile(Application.StartupPath + "/" + strTxt);
                 int len = strPath.Length;
-                int j = strPath.LastIndexOf(@"\") + 1;
+                int j = strPath.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 string file = strPath.Substring(j, len - j);
                 string strSite = strPath.Substring(0, len - file.Length - 1);
                 if (System.IO.File.Exists(strPath))
@@ -437,7 +437,7 @@ namespace ObvoVio
             else
             {
                 int len = txtChoiceFile.Text.Length;
-                int j = txtChoiceFile.Text.LastIndexOf(@"\") + 1;
+                int j = txtChoiceFile.Text.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 string file = txtChoiceFile.Text.Substring(j, len - j);
                 strPath = txtChoiceFile.Text.Substring(0, len - file.Length - 1);
                 if (WinRARCSharp.unCompressRAR(txtTargetFile.Text, strPath, file))

@@ -768,9 +768,8 @@ namespace ObvoVio
             // HideOpaqueLayer.
             cmd.ShowOpaqueLayer(this.panelShow, 50, true);
             FrmFtp frm = new FrmFtp();
-            // Pages are matched by form Text. Each page checked before a match is closed, but its
-            // entry stays in aList. An existing page is brought to the front instead of creating a
-            // duplicate.
+            // Pages are matched by form Text. Each page checked before a match is closed and leaves
+            // aList. An existing page is brought to the front instead of creating a duplicate.
             for (int i = 0; i < aList.Count; i++)
             {
                 Form f = (Form)aList[i];
@@ -781,6 +780,7 @@ namespace ObvoVio
                     return;
                 }
                 f.Close();
+                aList.RemoveAt(i--);
             }
             // TopLevel must be false before the form can be added as a child of panelShow.
             frm.TopLevel = false;
@@ -805,6 +805,7 @@ namespace ObvoVio
                     return;
                 }
                 f.Close();
+                aList.RemoveAt(i--);
             }
             frm.TopLevel = false;
             frm.TopMost = true;
@@ -826,6 +827,7 @@ namespace ObvoVio
                     return;
                 }
                 f.Close();
+                aList.RemoveAt(i--);
             }
             frm.TopLevel = false;
             frm.TopMost = true;
@@ -849,6 +851,7 @@ namespace ObvoVio
                     return;
                 }
                 f.Close();
+                aList.RemoveAt(i--);
             }
             frm.TopLevel = false;
             frm.TopMost = true;
@@ -875,6 +878,7 @@ namespace ObvoVio
                         return;
                     }
                     f.Close();
+                    aList.RemoveAt(i--);
                 }
                 frm.TopLevel = false;
                 frm.TopMost = true;

@@ -23,8 +23,9 @@ namespace ObvoVio.Tests
         }
 
         [Fact]
-        public void DownloadCentreListsSoftwareDataIncrementsAndCustomerVersions()
+        public void DownloadCentreListsSoftwareDataIncrementsAndCustomerVersionsAndDownloads()
         {
+            string dir = Ui.NewFolder();
             using (ObvoVio main = new ObvoVio())
             {
                 main.Show();
@@ -49,11 +50,29 @@ namespace ObvoVio.Tests
                 company.Text = "定制版";
                 Ui.Click(page, "btnShow_Click");
                 Assert.Equal(new[] { "RT-H1A03-17AW-D.rar" }, Names(list));
+
+                // 下载: saved where the save dialog says, as Mono's dialogs give it
+                list.Items[0].Selected = true;
+                SaveFileDialog save = Ui.Get<SaveFileDialog>(page, "DownSaveFileDialog");
+                Timer choose = new Timer { Interval = 200 };
+                choose.Tick += delegate
+                {
+                    if (!Ui.Get<Form>(save, "form").Visible) return;
+                    choose.Stop();
+                    Ui.Get<ComboBox>(save, "fileNameComboBox").Text = dir + "/RT-H1A03-17AW-D.rar";
+                    Ui.Get<Button>(save, "openSaveButton").PerformClick();
+                };
+                choose.Start();
+                Timer answer = Ui.Answer(DialogResult.OK);
+                Ui.Click(page, "btnDown_Click");
+                answer.Stop();
+                Assert.Equal(new[] { "道道通助手：|确认要下载RT-H1A03-17AW-D.rar吗？", "道道通助手：|RT-H1A03-17AW-D.rar" }, Ui.Boxes);
+                Assert.True(File.Exists(dir + "/RT-H1A03-17AW-D.rar"));
+                Assert.Equal(dir + "/RT-H1A03-17AW-D.rar", File.ReadAllText(Path.Combine(Application.StartupPath, "SoftDownPath.txt")));
             }
         }
 
         [Theory]
-        [InlineData("soft", "FenleRex/soft/RT-H1A03-17AW-K.rar", "SoftDownPath.txt")]
         [InlineData("data", "FenleRex/data/FenleRex.rar", "DataDownPath.txt")]
         [InlineData("mdb", "FenleRex/mdb/18.rar", "MdbDownPath.txt")]
         public void DownloadRecordsWhereTheFileWasSaved(string sign, string remote, string record)

@@ -51,7 +51,7 @@ namespace ObvoVio.Tests
             {
                 main.Show();
                 page.Show();
-                Ui.Get<TextBox>(page, "txtChoiceFile").Text = package + "\\RT-H1A03-17AW-K.rar";
+                Ui.Get<TextBox>(page, "txtChoiceFile").Text = package + "/RT-H1A03-17AW-K.rar";
                 Timer answer = Ui.Answer(DialogResult.OK);
                 Ui.Click(page, "btnSetup_Click");
                 answer.Stop();
@@ -70,14 +70,10 @@ namespace ObvoVio.Tests
 
         static string Validate(ObvoVio main)
         {
+            // leaving the page through the home page makes the next click check anew
+            Ui.Click(main, "btnHome_Click");
             Ui.Click(main, "btnValidation_Click");
-            Panel panel = Ui.Get<Panel>(main, "panelShow");
-            FrmGenuineValidation page = (FrmGenuineValidation)panel.Controls[0];
-            string result = Ui.Get<Label>(page, "lblResult").Text;
-            page.Close();
-            panel.Controls.Remove(page);
-            Ui.Get<System.Collections.ArrayList>(main, "aList").Remove(page);
-            return result;
+            return Ui.Get<Label>(Ui.Get<Panel>(main, "panelShow").Controls[0], "lblResult").Text;
         }
 
         [Fact]
@@ -95,11 +91,9 @@ namespace ObvoVio.Tests
                 Ui.Click(page, "btnAutoSetup_Click");
                 Assert.Equal(new[] { "道道通助手：|您还没有下载软件和数据！" }, Ui.Boxes);
 
-                // saved in D:\Downloads as on Windows, where D:\Downloads and D:/Downloads are one folder
-                string downloads = Environment.CurrentDirectory + "/D:\\Downloads";
+                // saved in a folder as Mono's dialogs give it
+                string downloads = Environment.CurrentDirectory + "/dl";
                 new FrmProgressBar("RT-H1A03-17AW-K.rar", downloads, "FenleRex/soft/RT-H1A03-17AW-K.rar", "soft", "").ShowDialog();
-                Directory.CreateDirectory("D:");
-                Ui.Link("D:/Downloads", downloads);
                 Ui.Boxes.Clear();
                 Ui.Click(page, "btnAutoSetup_Click");
                 answer.Stop();

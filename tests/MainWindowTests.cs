@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Drawing.Imaging;
@@ -88,7 +89,7 @@ namespace ObvoVio.Tests
         }
 
         [Fact]
-        public void HomePageShowsTheDiskFactsAndIsReused()
+        public void HomePageShowsTheDiskFactsAndEveryPageOpensAgainAfterItWasLeft()
         {
             using (ObvoVio main = new ObvoVio())
             {
@@ -101,6 +102,19 @@ namespace ObvoVio.Tests
                 Ui.Click(main, "btnHome_Click");
                 Assert.Same(home, panel.Controls[0]);
                 Assert.Single(panel.Controls.OfType<FrmWelcome>());
+
+                // a page left for another one opens anew when its button is clicked again
+                Timer answer = Ui.Answer(DialogResult.OK);
+                foreach (var step in new[] { Tuple.Create("btnDown_Click", typeof(FrmFtp)), Tuple.Create("btnHome_Click", typeof(FrmWelcome)),
+                    Tuple.Create("btnDeviceManage_Click", typeof(FrmDeviceManage)), Tuple.Create("btnDown_Click", typeof(FrmFtp)),
+                    Tuple.Create("btnUpdate_Click", typeof(FrmUpdate)), Tuple.Create("btnValidation_Click", typeof(FrmGenuineValidation)) })
+                {
+                    Ui.Click(main, step.Item1);
+                    Assert.IsType(step.Item2, panel.Controls[0]);
+                    Assert.False(((Form)panel.Controls[0]).IsDisposed);
+                }
+                answer.Stop();
+                Assert.Empty(Ui.Boxes);
             }
         }
     }
