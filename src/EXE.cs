@@ -30,6 +30,15 @@ namespace ObvoVio
             return registryKey != null && !string.IsNullOrEmpty(Convert.ToString(registryKey.GetValue("")));
         }
 
+        /// <summary>
+        /// Quotes one name or path of a WinRAR command line, so that a space stays inside it. The
+        /// backslashes before the closing quote are doubled, so "E:\11\" keeps its last backslash.
+        /// </summary>
+        internal static string Quote(string argument)
+        {
+            return "\"" + Regex.Replace(argument, @"(\\+)$", "$1$1") + "\"";
+        }
+
         /// <summary>  
         /// 使用WinRAR进行文件或文件夹压缩  
         /// </summary>  
@@ -53,9 +62,8 @@ namespace ObvoVio
 
                 System.IO.Directory.CreateDirectory(path);
 
-                // Names and paths are joined unquoted, so a path containing spaces is split into
-                // separate arguments.
-                string Argument = string.Format("a {0} {1} -r -ibck", rarName, path);
+                // Names and paths are quoted, so a path containing spaces stays one argument.
+                string Argument = string.Format("a {0} {1} -r -ibck", Quote(rarName), Quote(path));
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = val;
                 startInfo.Arguments = Argument;
@@ -66,9 +74,9 @@ namespace ObvoVio
                 p.Start();//开始压缩  
                 p.WaitForExit();
 
-                // After WaitForExit() with no timeout, HasExited is always true, so any started
-                // process returns true whatever its exit code.
-                if (p.HasExited == true)
+                // WinRAR's exit code 0 is success; any other code, such as for a missing source,
+                // is a failure.
+                if (p.HasExited == true && p.ExitCode == 0)
                 {
                     boo = true;
                 }
@@ -99,12 +107,12 @@ namespace ObvoVio
                 Process1.StartInfo.CreateNoWindow = true;
                 // "e" extracts without stored folder paths, "-y" answers yes to every prompt and
                 // "-ibck" runs WinRAR in the background.
-                Process1.StartInfo.Arguments = string.Concat(" e ", unRarPatch, " ", rarPatch, " -y -ibck");
+                Process1.StartInfo.Arguments = string.Concat(" e ", Quote(unRarPatch), " ", Quote(rarPatch), " -y -ibck");
                 Process1.Start();
                 Process1.WaitForExit();
                 if (Process1.HasExited)
                 {
-                    // Unlike the other methods, this one reports success only for exit code 0.
+                    // Like the other methods, this one reports success only for exit code 0.
                     if (Process1.ExitCode == 0)
                     {
                         return true;
@@ -132,7 +140,7 @@ namespace ObvoVio
 
                 System.IO.Directory.CreateDirectory(path);
 
-                string Argument = string.Format("x {0} {1} -y", rarName, path);
+                string Argument = string.Format("x {0} {1} -y", Quote(rarName), Quote(path));
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = val;
                 startInfo.Arguments = Argument;
@@ -143,7 +151,7 @@ namespace ObvoVio
                 p.Start();//开始解压  
                 p.WaitForExit();
 
-                if (p.HasExited == true)
+                if (p.HasExited == true && p.ExitCode == 0)
                 {
                     boo = true;
                 }
@@ -182,7 +190,7 @@ namespace ObvoVio
                 {
                     Directory.CreateDirectory(unRarPatch);
                 }
-                Argument = "x " + rarName + " " + unRarPatch + " -y ";
+                Argument = "x " + Quote(rarName) + " " + Quote(unRarPatch) + " -y ";
                 startInfo = new System.Diagnostics.ProcessStartInfo();
                 startInfo.FileName = val;                            //调用WINRAR.EXE文件 
                 startInfo.Arguments = Argument;                      //传入解压参数 
@@ -191,7 +199,7 @@ namespace ObvoVio
                 p.StartInfo = startInfo;
                 p.Start();                                  //开始解压 
                 p.WaitForExit();
-                if (p.HasExited)
+                if (p.HasExited && p.ExitCode == 0)
                 {
                     isReturn = true;
                 }
@@ -269,9 +277,9 @@ namespace ObvoVio
                 var tempValue = 0L;
                 System.IO.FileInfo finfo = new System.IO.FileInfo(rarPatch);
                 var totalSize = finfo.Length;                               //RAR压缩包大小 
-                // The size of the target folder is read before the folder is created below. If the
-                // folder does not exist, FolderSizeIo shows a message box and returns 0.
-                long unRarSize = FolderSizeIo(unRarPatch);                  //解压出来的文件大小 
+                // The size of the target folder is read before the folder is created below, so a
+                // folder that does not exist yet counts as 0.
+                long unRarSize = Directory.Exists(unRarPatch) ? FolderSizeIo(unRarPatch) : 0;                  //解压出来的文件大小 
 
                 // Convert.ToInt32 throws OverflowException for archives larger than int.MaxValue
                 // bytes. The catch below then resets the bar and returns false.
@@ -288,12 +296,13 @@ namespace ObvoVio
                 {
                     Directory.CreateDirectory(unRarPatch);
                 }
-                Argument = "x " + rarName + " " + unRarPatch + " -y";  //Winrar 解压缩参数 
+                Argument = "x " + Quote(rarName) + " " + Quote(unRarPatch) + " -y";  //Winrar 解压缩参数 
                 startInfo = new System.Diagnostics.ProcessStartInfo();
                 startInfo.FileName = val;
                 startInfo.Arguments = Argument;
                 startInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
-                startInfo.WorkingDirectory = rarPatch;
+                // rarPatch is the archive itself (its size fills the bar): WinRAR runs in its folder.
+                startInfo.WorkingDirectory = Path.GetDirectoryName(rarPatch);
                 p = new Process();
                 p.StartInfo = startInfo;
                 p.Start();
@@ -306,23 +315,26 @@ namespace ObvoVio
                 // returns false through the catch.
                 string tempNum = (pgBarShow.Value * 100 / pgBarShow.Maximum).ToString() + "%";
                 System.Drawing.Font drawFont = new System.Drawing.Font("微软雅黑", 10, System.Drawing.FontStyle.Regular);
+                Graphics graphics = pgBarShow.CreateGraphics();
                 PointF pointF = new PointF(pgBarShow.Width / 2 - 10, pgBarShow.Height / 2 - 10);      //文字显示坐标　 
-                // This is true below one megabyte. The KB text then shows tempValue % 1024; for
-                // 50,000 that prints 848.
+                // This is true below one megabyte. The KB text then shows whole kilobytes; for
+                // 50,000 that prints 48.
                 if ((tempValue / 1024 / 1024) <= 0)
                 {
                     // The text is drawn straight onto the control's surface, so it is lost the
                     // next time the bar repaints.
-                    pgBarShow.CreateGraphics().DrawString(tempValue % 1024 + "KB " + tempNum, drawFont, Brushes.Red, pointF);
+                    graphics.DrawString(tempValue / 1024 + "KB " + tempNum, drawFont, Brushes.Red, pointF);
                 }
                 else
                 {
-                    // Joins whole megabytes and the remainder of tempValue modulo 1024 with a dot.
-                    // For 3,200,000 this prints "3.128MB".
-                    pgBarShow.CreateGraphics().DrawString(tempValue / 1024 / 1024 + "." + tempValue % 1024 + "MB " + tempNum, drawFont, Brushes.Red, pointF);
+                    // Joins whole megabytes and the hundredths of the next megabyte with a dot.
+                    // For 3,200,000 this prints "3.05MB".
+                    graphics.DrawString(tempValue / 1024 / 1024 + "." + (tempValue % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB " + tempNum, drawFont, Brushes.Red, pointF);
                 }
+                graphics.Dispose();
+                drawFont.Dispose();
                 p.WaitForExit();
-                if (p.HasExited)
+                if (p.HasExited && p.ExitCode == 0)
                 {
                     isReturn = true;
                 }
@@ -533,7 +545,7 @@ namespace ObvoVio
             {
                 arguments += (" -p" + this.password);
             }
-            arguments += " " + rarFileToSave + " " + directoryToCompress;
+            arguments += " " + WinRARCSharp.Quote(rarFileToSave) + " " + WinRARCSharp.Quote(directoryToCompress);
             cmd.StartInfo.Arguments = arguments;
             cmd.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             cmd.Start();
@@ -543,10 +555,10 @@ namespace ObvoVio
             {
             }
             cmd.WaitForExit();
-            if (deleteDirectoryToCompress)
+            if (deleteDirectoryToCompress && cmd.ExitCode == 0)
             {
-                // The source directory is deleted recursively once WinRAR has exited, whatever the
-                // exit code.
+                // The source directory is deleted recursively only once WinRAR has made the
+                // archive (exit code 0).
                 System.IO.Directory.Delete(directoryToCompress, true);
             }
         }
@@ -580,7 +592,7 @@ namespace ObvoVio
                 arguments += (" -p" + this.password);
             }
 
-            arguments += " " + rarFileToSave + " @" + lstFile;
+            arguments += " " + WinRARCSharp.Quote(rarFileToSave) + " @" + WinRARCSharp.Quote(lstFile);
             cmd.StartInfo.Arguments = arguments;
             cmd.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             cmd.Start();
@@ -589,11 +601,11 @@ namespace ObvoVio
             }
             cmd.WaitForExit();
 
-            if (deleteSourceFiles)
+            if (deleteSourceFiles && cmd.ExitCode == 0)
             {
                 foreach (string file in filesToCompress)
                 {
-                    // The source files are deleted whatever WinRAR's result was.
+                    // The source files are deleted only when WinRAR succeeded (exit code 0).
                     System.IO.File.Delete(file);
                 }
             }
@@ -624,7 +636,7 @@ namespace ObvoVio
                     arguments += (" -p" + this.password);
                 }
 
-                arguments += " " + rarFileToDecompress + " " + directoryToSave;
+                arguments += " " + WinRARCSharp.Quote(rarFileToDecompress) + " " + WinRARCSharp.Quote(directoryToSave);
                 cmd.StartInfo.Arguments = arguments;
                 cmd.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 cmd.Start();
@@ -632,14 +644,14 @@ namespace ObvoVio
                 {
                 }
                 cmd.WaitForExit();
-                if (deleteRarFile)
+                if (deleteRarFile && cmd.ExitCode == 0)
                 {
-                    // The archive is deleted whatever WinRAR's result was. true is returned for
-                    // any run that started, and false only when validation or process start
+                    // The archive is deleted only after a successful extraction (exit code 0).
+                    // false is returned when WinRAR fails, or when validation or process start
                     // throws.
                     System.IO.File.Delete(rarFileToDecompress);
                 }
-                return true;
+                return cmd.ExitCode == 0;
             }
             catch
             {

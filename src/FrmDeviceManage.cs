@@ -66,6 +66,13 @@ namespace ObvoVio
                 g.DrawString("磁盘剩余容量:" + ski.TotalFreeSpace / 1000+"KB", fo1, myBrush2, 55, 170);
                 g.FillRectangle(myBrush3, 22, 185, 20, 10);
                 g.DrawString("磁盘已用容量:" + (ski.TotalSize - ski.TotalFreeSpace) / 1000+"KB", fo1, myBrush3, 55, 185);
+                fo1.Dispose();
+                fo.Dispose();
+                myBrush3.Dispose();
+                myBrush2.Dispose();
+                myBrush1.Dispose();
+                myPen.Dispose();
+                g.Dispose();
 
             }
             catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), "道道通助手提示："); }
@@ -123,6 +130,8 @@ namespace ObvoVio
                }
                string content = whcHeaders.Get("Content-Disposition");
                print(content);
+               reqPart.Close();
+               res.Close();
             }
             catch (Exception ex)
             {
@@ -172,63 +181,72 @@ namespace ObvoVio
             // OpenOrCreate keeps the bytes that are already there. Writing starts only after the
             // Seek to the end.
             FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
-            long ss = fs.Length;
-            long cc = 0; //cc:当前增量
-            long cl = 0; //cl:当前长度
-            if (File.Exists(path))
+            try
             {
-                resp = httpWebRequest.GetResponse();
-                long fileSize = resp.ContentLength; //远程文件大小
-                if (fileSize == ss) //下载完成
+                long ss = fs.Length;
+                long cc = 0; //cc:当前增量
+                long cl = 0; //cl:当前长度
+                if (File.Exists(path))
                 {
-                    close(fs);
-                    File.Move(path, path.Replace(PERSIST_EXP, ""));
-                    print("下载完成!");
-                    return;
+                    resp = httpWebRequest.GetResponse();
+                    long fileSize = resp.ContentLength; //远程文件大小
+                    resp.Close();
+                    if (fileSize == ss) //下载完成
+                    {
+                        close(fs);
+                        File.Move(path, path.Replace(PERSIST_EXP, ""));
+                        print("下载完成!");
+                        return;
+                    }
+                    httpWebRequest = httpClient.getWebRequest(url, (int)ss);
+                    fs.Seek(ss, SeekOrigin.Begin);//定位到文件末尾 
+                    resp = httpWebRequest.GetResponse();
+
+                    //设置进度的总长度
+                    cl = resp.ContentLength + ss;
+                    cc = ss;
                 }
-                httpWebRequest = httpClient.getWebRequest(url, (int)ss);
-                fs.Seek(ss, SeekOrigin.Begin);//定位到文件末尾 
-                resp = httpWebRequest.GetResponse();
+                else
+                {
+                    resp = httpWebRequest.GetResponse();
 
-                //设置进度的总长度
-                cl = resp.ContentLength + ss;
-                cc = ss;
+                    //设置进度的总长度
+                    cl = resp.ContentLength;
+
+                }
+
+                Stream st = resp.GetResponseStream();
+                byte[] buffer = new byte[1024];
+                int len;
+                while ((len = st.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    cc += len;  //当前写入总大小
+                    fs.Write(buffer, 0, len);
+                    progressBar(cc, cl);
+                    // Each chunk is flushed, so an interruption leaves on disk everything received so
+                    // far for the next resume.
+                    fs.Flush();
+                }//while
+                close(fs);
+                // The rename happens only when the byte count reaches the expected total. Otherwise
+                // the suffixed file stays in place for the next attempt.
+                if (cc == cl)
+                {
+                    File.Move(path, path.Replace(PERSIST_EXP, ""));//如果是PERSIST_EXP文件结尾.则去掉该后缀
+
+                    print("下载完成!");
+                }
+                if (st != null)
+                {
+                    st.Close();
+                    st.Dispose();
+                    resp.Close();
+                }
             }
-            else
+            finally
             {
-                resp = httpWebRequest.GetResponse();
-
-                //设置进度的总长度
-                cl = resp.ContentLength;
-
-            }
-
-            Stream st = resp.GetResponseStream();
-            byte[] buffer = new byte[1024];
-            int len;
-            while ((len = st.Read(buffer, 0, buffer.Length)) > 0)
-            {
-                cc += len;  //当前写入总大小
-                fs.Write(buffer, 0, len);
-                progressBar(cc, cl);
-                // Each chunk is flushed, so an interruption leaves on disk everything received so
-                // far for the next resume.
-                fs.Flush();
-            }//while
-            close(fs);
-            // The rename happens only when the byte count reaches the expected total. Otherwise
-            // the suffixed file stays in place for the next attempt.
-            if (cc == cl)
-            {
-                File.Move(path, path.Replace(PERSIST_EXP, ""));//如果是PERSIST_EXP文件结尾.则去掉该后缀
-
-                print("下载完成!");
-            }
-            if (st != null)
-            {
-                st.Close();
-                st.Dispose();
-                resp.Close();
+                // An error on the way leaves the partial file closed for the next resume.
+                close(fs);
             }
         }
 
@@ -314,9 +332,15 @@ namespace ObvoVio
 
             if (File.Exists(path))
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                rtn = GetEncoding(stream, defaultEncoding);
-                if (null != stream) stream.Close();
+                FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+                try
+                {
+                    rtn = GetEncoding(stream, defaultEncoding);
+                }
+                finally
+                {
+                    if (null != stream) stream.Close();
+                }
             }
 
             return rtn;

@@ -534,27 +534,27 @@ namespace ObvoVio
 
                                     if ((driveinfo.TotalFreeSpace / 1024 / 1024) <= 0)
                                     {
-                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace % 1024).ToString() + "KB";
+                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace / 1024).ToString() + "KB";
                                     }
                                     else
                                     {
-                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace / 1024 / 1024).ToString() + "." + (driveinfo.TotalFreeSpace % 1024).ToString() + "MB";
+                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace / 1024 / 1024).ToString() + "." + (driveinfo.TotalFreeSpace % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
                                     }
                                     if (((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / 1024 / 1024) <= 0)
                                     {
-                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) % 1024).ToString() + "KB";
+                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / 1024).ToString() + "KB";
                                     }
                                     else
                                     {
-                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / 1024 / 1024).ToString() + "." + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) % 1024).ToString() + "MB";
+                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / 1024 / 1024).ToString() + "." + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
                                     }
                                     if ((driveinfo.TotalSize / 1024 / 1024) <= 0)
                                     {
-                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize % 1024).ToString() + "KB";
+                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize / 1024).ToString() + "KB";
                                     }
                                     else
                                     {
-                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize / 1024 / 1024).ToString() + "." + (driveinfo.TotalSize % 1024).ToString() + "MB";
+                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize / 1024 / 1024).ToString() + "." + (driveinfo.TotalSize % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
                                     }
                                     if (driveinfo.IsReady)
                                     {
@@ -706,6 +706,9 @@ namespace ObvoVio
             foreach (char drive in Volumes)
             {
                 strDrive = "";
+                // The removed letter is no longer a candidate when the next device arrives.
+                alist.Remove(drive.ToString());
+                sUSB = "";
                 if ("" != strUserName)
                 {
                     strMsg = "欢迎" + strUserName + "成功登录";
@@ -1099,6 +1102,7 @@ namespace ObvoVio
                 System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrp.GetResponse();
 
                 t = myrp.ContentLength;
+                myrp.Close();
             }
             dest1 = textBox2.Text;		       //文件保存路径
             string sourFileName = Path.GetFileName(sour1);
@@ -1149,6 +1153,14 @@ namespace ObvoVio
             string localMapVer = "";
             SynFileInfo mySynFinInfo = (SynFileInfo)e.UserState;
             m_SynFileInfoList.Remove(mySynFinInfo);
+            // A failed or cancelled download leaves a partial archive: it is neither recorded nor
+            // installed, and the upgrade can be started again.
+            if (e.Error != null || e.Cancelled)
+            {
+                lblVersion.Text = "下载失败，请检查网络连接！";
+                btnDownAndUpdate.Enabled = true;
+                return;
+            }
 
             #region 下载完成 保存文件版本 解压到设备
             if (m_SynFileInfoList.Count <= 0)
@@ -1186,9 +1198,10 @@ namespace ObvoVio
                 panel1.Visible = false;
 
                 #region 立即升级
+                // The install changes the window's labels and panels and shows message boxes, so it
+                // runs on the window's own thread, once this handler has returned.
                 ThreadStart childref = new ThreadStart(setupBRILERO);
-                Thread childThread = new Thread(childref);
-                childThread.Start();
+                this.BeginInvoke(childref);
                 #endregion
 
             }
@@ -1361,10 +1374,12 @@ namespace ObvoVio
             {
                 if (subKeyName == itemName)
                 {
+                    rkServices.Close();
                     HKLM.Close();
                     return true;
                 }
             }
+            rkServices.Close();
             HKLM.Close();
             return false;
         }
@@ -1437,13 +1452,11 @@ namespace ObvoVio
                                 {
                                     case "0":
                                         ThreadStart childref = new ThreadStart(localSetUp);
-                                        Thread childThread = new Thread(childref);
-                                        childThread.Start();
+                                        this.BeginInvoke(childref);
                                         break;
                                     case "1":
                                         ThreadStart childref1 = new ThreadStart(localSetUp);
-                                        Thread childThread1 = new Thread(childref1);
-                                        childThread1.Start();
+                                        this.BeginInvoke(childref1);
                                         break;
                                     default:
                                         #region 不是最新版本，进行联网下载所有文件
@@ -2209,9 +2222,11 @@ namespace ObvoVio
                     System.IO.File.Delete(d);
                 }
                 else
+                {
                     DeleteFolder(d);
-                //删除已空文件夹                    
-                System.IO.Directory.Delete(d);
+                    //删除已空文件夹                    
+                    System.IO.Directory.Delete(d);
+                }
 
             }
 

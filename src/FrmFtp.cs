@@ -362,13 +362,16 @@ namespace ObvoVio
                 if (null != list)
                 {
                     this.lstView.Items.Clear();
+                    this.imgListFile.Images.Clear();
                     lstView.BeginUpdate();
                     for (int i = 0; i < list.Length; i++)
                     {
                         if (null != list[i] && "" != list[i])
                         {
-                            string st = list[i].Substring(list[i].LastIndexOf("."));
-                            this.imgListFile.Images.Add(GetFileIcon(st, true));
+                            string st = System.IO.Path.GetExtension(list[i]);
+                            Icon icon = GetFileIcon(st, true);
+                            this.imgListFile.Images.Add(icon);
+                            DestroyIcon(icon.Handle);
                             long fileSize = ftpClient.GetFileSize(folderPath + "/" + list[i]);
                             string fileDate = ftpClient.getFileDate(folderPath + "/" + list[i]);
 
@@ -377,11 +380,11 @@ namespace ObvoVio
                             items.Text = list[i];
                             if (fileSize / 1024 / 1024 <= 0)
                             {
-                                items.SubItems.Add((fileSize % 1024).ToString() + "KB");
+                                items.SubItems.Add((fileSize / 1024).ToString() + "KB");
                             }
                             else
                             {
-                                items.SubItems.Add((fileSize / 1024 / 1024).ToString() + "." + (fileSize % 1024).ToString() + "MB");
+                                items.SubItems.Add((fileSize / 1024 / 1024).ToString() + "." + (fileSize % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB");
                             }
                             items.SubItems.Add(fileDate);
                             items.SubItems.Add((i + 1).ToString());

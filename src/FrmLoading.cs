@@ -23,7 +23,11 @@ namespace ObvoVio
             Font font = new Font("微软雅黑", 10f, FontStyle.Regular);
             // The bar is refreshed first so the new text is not drawn over the previous one.
             PointF PointF = new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 10);
-            progressBar1.CreateGraphics().DrawString(text, font, System.Drawing.Brushes.Black, PointF);
+            using (Graphics graphics = progressBar1.CreateGraphics())
+            {
+                graphics.DrawString(text, font, System.Drawing.Brushes.Black, PointF);
+            }
+            font.Dispose();
         }
 
         #endregion

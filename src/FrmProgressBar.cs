@@ -135,7 +135,8 @@ namespace ObvoVio
                                 {
                                     if (WinRARCSharp.unCompressRAR(ObvoVio.strDrive + ":\\" + this.localSetupFolder, strPath + "/", "FenleRex.rar"))
                                     {
-                                        if (ftpClient.Download(strPath, remotingFolderUpdateData + "/17版.rar", pgBarShow))
+                                        if (ftpClient.Download(strPath, remotingFolderUpdateData + "/17版.rar", pgBarShow)
+                                            && WinRARCSharp.unCompressRAR(ObvoVio.strDrive + ":\\" + this.localSetupFolder, strPath + "/", "17版.rar"))
                                         {
                                             strTagTxt = "安装成功！";
                                         }
@@ -144,6 +145,14 @@ namespace ObvoVio
                                             strTagTxt = "安装失败！";
                                         }
                                     }
+                                    else
+                                    {
+                                        strTagTxt = "安装失败！";
+                                    }
+                                }
+                                else
+                                {
+                                    strTagTxt = "安装失败！";
                                 }
                             }
                             else
@@ -227,6 +236,7 @@ namespace ObvoVio
             {
                 DialogResult result = MessageBox.Show(string.Format("{0}{1}", strName, "下载失败，请检查网络连接！" + ex.Message.ToString()), "道道通助手：",
                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.Close();
                 return;
             }
         } 

@@ -292,6 +292,10 @@ namespace ObvoVio
                             {
                                 bSetup = true;
                             }
+                            else
+                            {
+                                bSetup = false;
+                            }
                         }
                         else
                         {
@@ -307,6 +311,10 @@ namespace ObvoVio
                             if (Bool)
                             {
                                 bSetup = true;
+                            }
+                            else
+                            {
+                                bSetup = false;
                             }
                         }
                         else
@@ -336,6 +344,7 @@ namespace ObvoVio
                 DialogResult dlgRs = MessageBox.Show("确定要安装升级吗？", "道道通助手：", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 if (DialogResult.OK == dlgRs)
                 {
+                    bSetup = false;
                     string folder = ObvoVio.strDrive + ":/" + localSetupFolder;
                     char[] charSeparators = new char[] { ' ' };
                     string[] result;
@@ -586,14 +595,17 @@ namespace ObvoVio
                 if (null != fileArray)
                 {
                     lstView.Items.Clear();
+                    imgListFile.Images.Clear();
                     this.lstView.BeginUpdate();
                     for (int i = 0; i < fileArray.Length; i++)
                     {
                         if (fileArray[i] != null && "" != fileArray[i])
                         {
                             //获取文件扩展名
-                            string fileExt = fileArray[i].Substring(fileArray[i].LastIndexOf("."));
-                            imgListFile.Images.Add(GetFileIcon(fileExt, true));
+                            string fileExt = Path.GetExtension(fileArray[i]);
+                            Icon icon = GetFileIcon(fileExt, true);
+                            imgListFile.Images.Add(icon);
+                            DestroyIcon(icon.Handle);
                             long const_kb = my.GetFileSize(folderPath + "/" + fileArray[i]);
                             string modTime = my.getFileDate(folderPath + "/" + fileArray[i]);
                             System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem();
@@ -601,11 +613,11 @@ namespace ObvoVio
                             item.Text = fileArray[i];
                             if (const_kb / 1024 / 1024 <= 0)
                             {
-                                item.SubItems.Add((const_kb % 1024).ToString() + "KB");
+                                item.SubItems.Add((const_kb / 1024).ToString() + "KB");
                             }
                             else
                             {
-                                item.SubItems.Add((const_kb / 1024 / 1024).ToString() + "." + (const_kb % 1024).ToString() + "MB");
+                                item.SubItems.Add((const_kb / 1024 / 1024).ToString() + "." + (const_kb % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB");
                             }
                             item.SubItems.Add(modTime);
                             item.SubItems.Add((i + 1).ToString());

@@ -253,30 +253,30 @@ namespace ObvoVio
                     //磁盘剩余容量：（KB 和 MB 转换）
                     if ((k.TotalFreeSpace / 1024 / 1024) <= 0)
                     {
-                        strMsg = strMsg + "\n\n" + "磁盘剩余容量：" + (k.TotalFreeSpace % 1024).ToString() + "KB";
+                        strMsg = strMsg + "\n\n" + "磁盘剩余容量：" + (k.TotalFreeSpace / 1024).ToString() + "KB";
                     }
                     else
                     {
-                        strMsg = strMsg + "\n\n" + "磁盘剩余容量：" + (k.TotalFreeSpace / 1024 / 1024).ToString() + "." + (k.TotalFreeSpace % 1024).ToString() + "MB";
+                        strMsg = strMsg + "\n\n" + "磁盘剩余容量：" + (k.TotalFreeSpace / 1024 / 1024).ToString() + "." + (k.TotalFreeSpace % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
                     }
                     //磁盘已用容量：（KB 和 MB 转换）
                     if (((k.TotalSize - k.TotalFreeSpace) / 1024 / 1024) <= 0)
                     {
-                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((k.TotalSize - k.TotalFreeSpace) % 1024).ToString() + "KB";
+                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((k.TotalSize - k.TotalFreeSpace) / 1024).ToString() + "KB";
                     }
                     else
                     {
-                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((k.TotalSize - k.TotalFreeSpace) / 1024 / 1024).ToString() + "." + ((k.TotalSize - k.TotalFreeSpace) % 1024).ToString() + "MB";
+                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((k.TotalSize - k.TotalFreeSpace) / 1024 / 1024).ToString() + "." + ((k.TotalSize - k.TotalFreeSpace) % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
                     }
                     //总容量：（KB 和 MB 转换）
                     if ((k.TotalSize / 1024 / 1024) <= 0)
                     {
 
-                        strMsg = strMsg + "\n\n" + "总容量：" + (k.TotalSize % 1024).ToString() + "KB";
+                        strMsg = strMsg + "\n\n" + "总容量：" + (k.TotalSize / 1024).ToString() + "KB";
                     }
                     else
                     {
-                        strMsg = strMsg + "\n\n" + "总容量：" + (k.TotalSize / 1024 / 1024).ToString() + "." + (k.TotalSize % 1024).ToString() + "MB";
+                        strMsg = strMsg + "\n\n" + "总容量：" + (k.TotalSize / 1024 / 1024).ToString() + "." + (k.TotalSize % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
                     }
                     // The folder test uses '\\' and the file test uses '/'. Windows accepts both.
                     // Only Detecting runs the version comparison, and it is reached only when the
@@ -340,8 +340,8 @@ namespace ObvoVio
             // Re-read every tick so a changed activation file name in the config takes effect
             // without a restart.
             ActivationCode = System.Configuration.ConfigurationSettings.AppSettings["ActivationCode"];
-            // "hh" is the 12-hour clock and there is no AM/PM marker.
-            lblCurTime.Text = "当前时间：" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            // "HH" is the 24-hour clock, so an afternoon time is not mistaken for a morning one.
+            lblCurTime.Text = "当前时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             if ("" != strUserName)
             {
                 lblUserName.Text = "欢迎" + strUserName + "成功登录";
@@ -357,7 +357,11 @@ namespace ObvoVio
                     buffer = (byte[])dtTmp.Rows[0]["face"];
                     stream = new MemoryStream(buffer, 0, buffer.Length);
                     Bitmap img = new Bitmap(stream);
-                    pictureBoxFace.Image = img;
+                    // The previous second's picture is released, and the box gets a copy that does
+                    // not need the stream closed below.
+                    if (pictureBoxFace.Image != null) pictureBoxFace.Image.Dispose();
+                    pictureBoxFace.Image = new Bitmap(img);
+                    img.Dispose();
                     stream.Close();
                 }
                 else

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,12 +27,8 @@ namespace ObvoVio.Tests
             using (ObvoVio main = new ObvoVio())
             {
                 main.Show();
-                // DBT_DEVICEREMOVECOMPLETE for a volume (device type 2) with unit mask E
-                IntPtr volume = Marshal.AllocHGlobal(20);
-                Marshal.Copy(new byte[20] { 20, 0, 0, 0, 2, 0, 0, 0, 0, 0, 0, 0, 0x10, 0, 0, 0, 0, 0, 0, 0 }, 0, volume, 20);
-                Message m = Message.Create(main.Handle, 0x219, (IntPtr)0x8004, volume);
-                Ui.Call(main, "DefWndProc", m);
-                Marshal.FreeHGlobal(volume);
+                // DBT_DEVICEREMOVECOMPLETE for a volume with unit mask E
+                Ui.Volume(main, 0x8004, 0x10);
                 Assert.Equal("", ObvoVio.strDrive);
                 Assert.Equal("", ObvoVio.strMsg);
                 Assert.Equal("设备未连接", Ui.Get<Label>(main, "lblVersion").Text);

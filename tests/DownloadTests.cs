@@ -22,10 +22,16 @@ namespace ObvoVio.Tests
             return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
         }
 
+        internal static string Size(ListView list, string name)
+        {
+            return list.Items.Cast<ListViewItem>().Single(i => i.Text == name).SubItems[1].Text;
+        }
+
         [Fact]
         public void DownloadCentreListsSoftwareDataIncrementsAndCustomerVersionsAndDownloads()
         {
             string dir = Ui.NewFolder();
+            Timer answer = Ui.Answer(DialogResult.OK);
             using (ObvoVio main = new ObvoVio())
             {
                 main.Show();
@@ -38,10 +44,13 @@ namespace ObvoVio.Tests
                 Assert.EndsWith("KB", soft.SubItems[1].Text);
                 Assert.Equal(DateTime.Now.Year.ToString(), soft.SubItems[2].Text.Substring(0, 4));
 
+                // a name without a dot is listed too; sizes in whole KB, or MB with hundredths
                 Ui.Click(page, "btnLookData_Click");
-                Assert.Equal(new[] { "FenleRex.rar" }, Names(list));
+                Assert.Equal(new[] { "FenleRex.rar", "更新说明" }, Names(list));
+                Assert.Equal("293KB", Size(list, "FenleRex.rar"));
                 Ui.Click(page, "btnIncrementalData_Click");
                 Assert.Equal(new[] { "17版.rar", "18.rar" }, Names(list));
+                Assert.Equal("1.43MB", Size(list, "18.rar"));
 
                 // every customer version is offered, the last one too
                 Ui.Click(page, "lblChoiceCompany_Click");
@@ -63,7 +72,6 @@ namespace ObvoVio.Tests
                     Ui.Get<Button>(save, "openSaveButton").PerformClick();
                 };
                 choose.Start();
-                Timer answer = Ui.Answer(DialogResult.OK);
                 Ui.Click(page, "btnDown_Click");
                 answer.Stop();
                 Assert.Equal(new[] { "道道通助手：|确认要下载RT-H1A03-17AW-D.rar吗？", "道道通助手：|RT-H1A03-17AW-D.rar" }, Ui.Boxes);

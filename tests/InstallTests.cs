@@ -96,9 +96,15 @@ namespace ObvoVio.Tests
                 new FrmProgressBar("RT-H1A03-17AW-K.rar", downloads, "FenleRex/soft/RT-H1A03-17AW-K.rar", "soft", "").ShowDialog();
                 Ui.Boxes.Clear();
                 Ui.Click(page, "btnAutoSetup_Click");
-                answer.Stop();
                 Assert.Equal(new[] { "道道通助手：|确定要安装升级吗？", "道道通助手：|安装成功！" }, Ui.Boxes);
                 Assert.Equal(new[] { "RT-H1A03-17AW-K.txt" }, Unpacked());
+
+                // a later install that fails is not reported as the earlier success
+                File.WriteAllText(downloads + "/RT-H1A03-17AW-K.rar", "not an archive");
+                Ui.Boxes.Clear();
+                Ui.Click(page, "btnAutoSetup_Click");
+                answer.Stop();
+                Assert.Equal(new[] { "道道通助手：|确定要安装升级吗？", "道道通助手：|安装失败，请检查软件数据是否正确！" }, Ui.Boxes);
             }
         }
 
@@ -115,14 +121,37 @@ namespace ObvoVio.Tests
                 Ui.Get<TabControl>(page, "tabControl1").SelectedIndex = 2;
                 ListView list = Ui.Get<ListView>(page, "lstView");
                 Assert.Equal("RT-H1A03-17AW-K.rar", list.Items.Cast<ListViewItem>().Single().Text);
+                Assert.Equal("293KB", DownloadTests.Size(list, "RT-H1A03-17AW-K.rar"));
                 list.Items[0].Selected = true;
                 Timer answer = Ui.Answer(DialogResult.OK);
                 Ui.Click(page, "btnAutoUpdate_Click");
                 answer.Stop();
                 Assert.Equal(new[] { "道道通助手：|确认要升级吗？", "道道通助手：|RT-H1A03-17AW-K.rar安装成功！" }, Ui.Boxes);
-                Assert.Equal(new[] { "FenleRex.txt", "RT-H1A03-17AW-K.txt" }, Unpacked());
+                Assert.Equal(new[] { "17版.txt", "FenleRex.txt", "RT-H1A03-17AW-K.txt" }, Unpacked());
                 Assert.True(File.Exists("D:/Downloads/17版.rar"));
             }
+        }
+
+        [Fact]
+        public void OneClickUpgradeReportsAFailedStepAndClosesAfterAnError()
+        {
+            string downloads = Environment.CurrentDirectory + "/dl";
+            Timer answer = Ui.Answer(DialogResult.OK);
+            // the server lacks the map data
+            FrmProgressBar upgrade = new FrmProgressBar("RT-H1A03-17AW-K.rar", downloads, "FenleRex/soft/RT-H1A03-17AW-K.rar", "", "YJSJ");
+            Ui.Set(upgrade, "remotingFolderData", "FenleRex/none");
+            upgrade.ShowDialog();
+            Assert.Equal(new[] { "道道通助手：|RT-H1A03-17AW-K.rar安装失败！" }, Ui.Boxes);
+
+            // the device's install folder is a file: the error is shown and the window closes
+            ObvoVio.strDrive = Environment.CurrentDirectory + "/F";
+            File.WriteAllText("F:\\FenleRex", "");
+            Ui.Boxes.Clear();
+            upgrade = new FrmProgressBar("RT-H1A03-17AW-K.rar", downloads, "FenleRex/soft/RT-H1A03-17AW-K.rar", "", "YJSJ");
+            upgrade.Show();
+            Assert.True(Ui.PumpUntil(() => upgrade.IsDisposed));
+            answer.Stop();
+            Assert.StartsWith("道道通助手：|RT-H1A03-17AW-K.rar下载失败，请检查网络连接！", Ui.Boxes[0]);
         }
 
         [Fact]
@@ -161,23 +190,44 @@ namespace ObvoVio.Tests
         {
             Assert.True(WinRARCSharp.Exists());
             string winrar = (string)Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\WinRAR.exe").GetValue("");
-            Directory.CreateDirectory("C:/src/sub");
-            File.WriteAllText("C:/src/a.txt", "a");
-            File.WriteAllText("C:/src/sub/b.txt", "b");
+            Timer answer = Ui.Answer(DialogResult.OK);
+            Directory.CreateDirectory("C:/my src/sub");
+            File.WriteAllText("C:/my src/a.txt", "a");
+            File.WriteAllText("C:/my src/sub/b.txt", "b");
             // Mono starts C:\tmp\...\tools\WinRAR64.exe as /tmp/.../tools/WinRAR64.exe
             Directory.CreateDirectory("tools");
             Ui.Link("tools/WinRAR" + IntPtr.Size * 8 + ".exe", winrar);
             string tools = "C:" + Environment.CurrentDirectory.Replace('/', '\\') + "\\tools\\";
 
+            // names with spaces stay whole
             Winrar rar = new Winrar(tools);
-            // Mono cannot pass an argument that ends in one backslash; C:\out\\ names the same folder
-            rar.Compress("C:\\src\\\\", "C:\\all.rar", false);
-            Assert.True(rar.Decompress("C:\\all.rar", "C:\\out\\\\", false));
-            Assert.Equal("b", File.ReadAllText("C:/out/sub/b.txt"));
-            rar.Compress("C:\\one.rar", false, "C:\\src\\a.txt", "C:\\src\\sub\\b.txt");
+            rar.Compress("C:\\my src\\", "C:\\my all.rar", false);
+            Assert.True(rar.Decompress("C:\\my all.rar", "C:\\my out\\", false));
+            Assert.Equal("b", File.ReadAllText("C:/my out/sub/b.txt"));
+            rar.Compress("C:\\one.rar", false, "C:\\my src\\a.txt", "C:\\my src\\sub\\b.txt");
             Assert.True(WinRARCSharp.unCompressRAR(Environment.CurrentDirectory + "/C:/one", "C:", "one.rar"));
             Assert.Equal("b", File.ReadAllText("C:/one/b.txt"));
             Assert.True(File.Exists("C:/one/a.txt"));
+            Assert.True(WinRARCSharp.RAR(Environment.CurrentDirectory + "/C:/my src", Environment.CurrentDirectory + "/C:", "my src.rar"));
+            Assert.True(File.Exists("C:/my src.rar"));
+            // the progress-bar form is given the archive's own path
+            Assert.True(WinRARCSharp.unCompressRAR(Environment.CurrentDirectory + "/C:/bar", Environment.CurrentDirectory + "/C:/one.rar", "one.rar", new ProgressBar()));
+            Assert.True(File.Exists("C:/bar/a.txt"));
+
+            // WinRAR fails (an archive name taken by a folder, a corrupt archive): nothing is deleted.
+            // As on Windows, C:\my src\a.txt and C:\bad.rar name the files WinRAR was given.
+            Directory.CreateDirectory("C:/taken.rar");
+            Ui.Link("C:\\my src\\a.txt", Environment.CurrentDirectory + "/C:/my src/a.txt");
+            rar.Compress("C:\\my src\\", "C:\\taken.rar", true);
+            rar.Compress("C:\\taken.rar", true, "C:\\my src\\a.txt");
+            Assert.True(File.Exists("C:\\my src\\a.txt"));
+            Assert.True(File.Exists("C:/my src/sub/b.txt"));
+            Assert.False(WinRARCSharp.RAR(Environment.CurrentDirectory + "/C:/my src", Environment.CurrentDirectory + "/C:", "taken.rar"));
+            File.WriteAllText("C:/bad.rar", "not an archive");
+            Ui.Link("C:\\bad.rar", Environment.CurrentDirectory + "/C:/bad.rar");
+            Assert.False(rar.Decompress("C:\\bad.rar", "C:\\out\\", true));
+            Assert.True(File.Exists("C:\\bad.rar"));
+            answer.Stop();
 
             Assert.False(rar.Decompress("C:\\all.zip", "C:\\out\\", false));
             Assert.ThrowsAny<Exception>(() => new Winrar("/usr/bin/"));

@@ -115,9 +115,50 @@ namespace ObvoVio.Tests
                 Assert.True(Ui.PumpUntil(() => Ui.Boxes.Count == 2, 30000));
                 answer.Stop();
                 Assert.StartsWith("道道通升级助手：|出错了！", Ui.Boxes[1]);
+                Assert.DoesNotContain("|off the UI thread", Ui.Boxes[1]);
                 string saved = Environment.CurrentDirectory + "/FenleRex.rar";
                 Assert.Equal(new WebClient().DownloadData("http://www.mapupdate.example:722/DDTMAP/FenleRex.rar"), File.ReadAllBytes(saved));
                 Assert.Equal(saved + "-2026120100", File.ReadAllText(Path.Combine(Application.StartupPath, "DataPath00.txt"), Encoding.GetEncoding("gb2312")));
+            }
+        }
+
+        [Fact]
+        public void AFailedDownloadIsNeitherRecordedNorInstalled()
+        {
+            FrmDownLoadDEMO.strDrive = Ui.Device();
+            File.Delete(Path.Combine(Application.StartupPath, "DataPath00.txt"));
+            // the map cannot be saved: a folder has its name
+            Directory.CreateDirectory("FenleRex.rar");
+            using (FrmDownLoadDEMO assistant = new FrmDownLoadDEMO())
+            {
+                assistant.Show();
+                Ui.Set(assistant, "sMapVer", "2026060100");
+                Ui.Set(assistant, "filepath", Environment.CurrentDirectory + "/");
+                Label status = Ui.Get<Label>(assistant, "lblVersion");
+                Timer answer = Ui.Answer(DialogResult.OK);
+                Ui.Click(assistant, "btnDownAndUpdate_Click");
+                Assert.True(Ui.PumpUntil(() => status.Text == "下载失败，请检查网络连接！", 30000));
+                answer.Stop();
+                Assert.False(File.Exists(Path.Combine(Application.StartupPath, "DataPath00.txt")));
+                Assert.True(Ui.Get<Button>(assistant, "btnDownAndUpdate").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ARemovedDeviceIsNotLookedForWhenAnotherArrives()
+        {
+            using (FrmDownLoadDEMO assistant = new FrmDownLoadDEMO())
+            {
+                assistant.Show();
+                // device E had been found
+                Ui.Get<System.Collections.ArrayList>(assistant, "alist").Add("E");
+                Ui.Set(assistant, "sUSB", "E");
+                Timer answer = Ui.Answer(DialogResult.OK);
+                Ui.Volume(assistant, 0x8004, 0x10);
+                Ui.Volume(assistant, 0x8000, 0x20);
+                answer.Stop();
+                Assert.Empty(Ui.Get<System.Collections.ArrayList>(assistant, "alist"));
+                Assert.Equal("", Ui.Get<string>(assistant, "sUSB"));
             }
         }
 
