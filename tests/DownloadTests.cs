@@ -22,11 +22,6 @@ namespace ObvoVio.Tests
             return list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
         }
 
-        internal static string Size(ListView list, string name)
-        {
-            return list.Items.Cast<ListViewItem>().Single(i => i.Text == name).SubItems[1].Text;
-        }
-
         [Fact]
         public void DownloadCentreListsSoftwareDataIncrementsAndCustomerVersionsAndDownloads()
         {
@@ -47,10 +42,10 @@ namespace ObvoVio.Tests
                 // a name without a dot is listed too; sizes in whole KB, or MB with hundredths
                 Ui.Click(page, "btnLookData_Click");
                 Assert.Equal(new[] { "FenleRex.rar", "更新说明" }, Names(list));
-                Assert.Equal("293KB", Size(list, "FenleRex.rar"));
+                Assert.Equal("293KB", Ui.Size(list, "FenleRex.rar"));
                 Ui.Click(page, "btnIncrementalData_Click");
                 Assert.Equal(new[] { "17版.rar", "18.rar" }, Names(list));
-                Assert.Equal("1.43MB", Size(list, "18.rar"));
+                Assert.Equal("1.43MB", Ui.Size(list, "18.rar"));
 
                 // every customer version is offered, the last one too
                 Ui.Click(page, "lblChoiceCompany_Click");

@@ -121,7 +121,7 @@ namespace ObvoVio.Tests
                 Ui.Get<TabControl>(page, "tabControl1").SelectedIndex = 2;
                 ListView list = Ui.Get<ListView>(page, "lstView");
                 Assert.Equal("RT-H1A03-17AW-K.rar", list.Items.Cast<ListViewItem>().Single().Text);
-                Assert.Equal("293KB", DownloadTests.Size(list, "RT-H1A03-17AW-K.rar"));
+                Assert.Equal("293KB", Ui.Size(list, "RT-H1A03-17AW-K.rar"));
                 list.Items[0].Selected = true;
                 Timer answer = Ui.Answer(DialogResult.OK);
                 Ui.Click(page, "btnAutoUpdate_Click");
