@@ -37,9 +37,9 @@ namespace ObvoVio
         {
             try
             {
-                DriveInfo ski = new DriveInfo(comboBox1.Text);
-                float totalSpace = ski.TotalSize;
-                float freeSpace = ski.TotalFreeSpace;
+                DriveInfo disk = new DriveInfo(comboBox1.Text);
+                float totalSpace = disk.TotalSize;
+                float freeSpace = disk.TotalFreeSpace;
                 Graphics g = groupBoxDevice.CreateGraphics();
                 g.Clear(Color.White);
                 Pen myPen = new Pen(Color.Red);
@@ -53,19 +53,19 @@ namespace ObvoVio
                 // These are pie sweep angles in degrees for the free and used shares. Both values
                 // are divided by the same constant, so it cancels out. For example, total 500 GB
                 // and free 125 GB gives 90 degrees free and 270 degrees used.
-                float TotalUsed = Convert.ToSingle(360 * (Convert.ToSingle(freeSpace / 100000000000) / Convert.ToSingle(totalSpace / 100000000000)));
+                float Free = Convert.ToSingle(360 * (Convert.ToSingle(freeSpace / 100000000000) / Convert.ToSingle(totalSpace / 100000000000)));
                 float Used = Convert.ToSingle(360 * (Convert.ToSingle((totalSpace - freeSpace) / 100000000000) / Convert.ToSingle(totalSpace / 100000000000)));
                 
                 // The free slice starts at 0 degrees and the used slice starts where the free
                 // slice ends, so together they cover the full 360 degrees.
-                g.FillPie(myBrush2, 20, 40, 80, 80, 0, TotalUsed);
-                g.FillPie(myBrush3, 20, 40, 80, 80, TotalUsed, Used);
+                g.FillPie(myBrush2, 20, 40, 80, 80, 0, Free);
+                g.FillPie(myBrush3, 20, 40, 80, 80, Free, Used);
                 g.DrawRectangle(myPen, 20, 155, 200, 50);
                 g.FillRectangle(myBrush2, 22, 170, 20, 10);
                 // Sizes are shown in units of 1000 bytes, not 1024.
-                g.DrawString("磁盘剩余容量:" + ski.TotalFreeSpace / 1000+"KB", fo1, myBrush2, 55, 170);
+                g.DrawString("磁盘剩余容量:" + disk.TotalFreeSpace / 1000+"KB", fo1, myBrush2, 55, 170);
                 g.FillRectangle(myBrush3, 22, 185, 20, 10);
-                g.DrawString("磁盘已用容量:" + (ski.TotalSize - ski.TotalFreeSpace) / 1000+"KB", fo1, myBrush3, 55, 185);
+                g.DrawString("磁盘已用容量:" + (disk.TotalSize - disk.TotalFreeSpace) / 1000+"KB", fo1, myBrush3, 55, 185);
                 fo1.Dispose();
                 fo.Dispose();
                 myBrush3.Dispose();
@@ -82,8 +82,8 @@ namespace ObvoVio
         {
             
             string filePath="D:\\aa.txt";
-            string tt = getFileEncoding(filePath,"GB2312");
-            print("coding: " + tt);
+            string coding = getFileEncoding(filePath,"GB2312");
+            print("coding: " + coding);
 
             string url = "http://www.XXX.com/20120920172200024.flv";
 
@@ -97,7 +97,7 @@ namespace ObvoVio
         /// Prints the full content length, then requests again from byte offset 11 to show the
         /// length of the remainder. The headers printed are from the first response.
         /// </summary>
-        public static void t(string url)
+        public static void printLengths(string url)
         {
             HttpWebRequest req = (HttpWebRequest)
             WebRequest.Create (url);
