@@ -375,20 +375,20 @@ namespace ObvoVio
                             long fileSize = ftpClient.GetFileSize(folderPath + "/" + list[i]);
                             string fileDate = ftpClient.getFileDate(folderPath + "/" + list[i]);
 
-                            ListViewItem items = new ListViewItem();
-                            items.ImageIndex = i;
-                            items.Text = list[i];
+                            ListViewItem item = new ListViewItem();
+                            item.ImageIndex = i;
+                            item.Text = list[i];
                             if (fileSize / 1024 / 1024 <= 0)
                             {
-                                items.SubItems.Add((fileSize / 1024).ToString() + "KB");
+                                item.SubItems.Add((fileSize / 1024).ToString() + "KB");
                             }
                             else
                             {
-                                items.SubItems.Add((fileSize / 1024 / 1024).ToString() + "." + (fileSize % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB");
+                                item.SubItems.Add((fileSize / 1024 / 1024).ToString() + "." + (fileSize % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB");
                             }
-                            items.SubItems.Add(fileDate);
-                            items.SubItems.Add((i + 1).ToString());
-                            lstView.Items.Add(items);
+                            item.SubItems.Add(fileDate);
+                            item.SubItems.Add((i + 1).ToString());
+                            lstView.Items.Add(item);
                         }
                     }
                     lstView.EndUpdate();

@@ -183,9 +183,9 @@ namespace ObvoVio
 
         public string GetDriverNumber(string driver)
         {
-            int disklRet = 0;
-            GetVolumeInformation(driver + ":\\", null, 256, ref disklRet, 0, 0, null, 256);
-            return disklRet.ToString("X");
+            int serialNumber = 0;
+            GetVolumeInformation(driver + ":\\", null, 256, ref serialNumber, 0, 0, null, 256);
+            return serialNumber.ToString("X");
         }
 
         private void FrmUpdate_Load(object sender, EventArgs e)
@@ -307,8 +307,8 @@ namespace ObvoVio
                     {
                         if (WinRARCSharp.Exists())
                         {
-                            bool Bool = WinRARCSharp.unCompressRAR(strFile, strSite, file);
-                            if (Bool)
+                            bool setupB = WinRARCSharp.unCompressRAR(strFile, strSite, file);
+                            if (setupB)
                             {
                                 bSetup = true;
                             }
@@ -393,7 +393,7 @@ namespace ObvoVio
             #region
             try
             {
-                FtpUpDown my = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
+                FtpUpDown ftpClient = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
                 string file = "/DownLoad.log";
                 int k = file.Length;
                 //截取文件
@@ -408,8 +408,8 @@ namespace ObvoVio
                     int k1 = result[i].Length;
                     //截取文件
                     int i2 = result[i].LastIndexOf(":") + 1;
-                    string downFileName1 = result[i].Substring(0, i2 - 1);
-                    if ("BDB" == downFileName1)
+                    string strVersionsName = result[i].Substring(0, i2 - 1);
+                    if ("BDB" == strVersionsName)
                     {
                         MessageBox.Show(result[i].Substring(i2, k1 - i2));
                     }
@@ -557,7 +557,7 @@ namespace ObvoVio
                     {
                         Directory.CreateDirectory(strPath);
                     }
-                    FtpUpDown my = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
+                    FtpUpDown ftpClient = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
                     string remotingFile = strRemotingFolder + "/" + lstView.SelectedItems[0].Text;
                         
                     DialogResult dlgRs = MessageBox.Show("确认要升级吗？", "道道通助手：", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
@@ -590,8 +590,8 @@ namespace ObvoVio
         {
             try
             {
-                FtpUpDown my = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
-                string[] fileArray = my.GetFileList(folderPath);
+                FtpUpDown ftpClient = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
+                string[] fileArray = ftpClient.GetFileList(folderPath);
                 if (null != fileArray)
                 {
                     lstView.Items.Clear();
@@ -606,18 +606,18 @@ namespace ObvoVio
                             Icon icon = GetFileIcon(fileExt, true);
                             imgListFile.Images.Add(icon);
                             DestroyIcon(icon.Handle);
-                            long const_kb = my.GetFileSize(folderPath + "/" + fileArray[i]);
-                            string modTime = my.getFileDate(folderPath + "/" + fileArray[i]);
+                            long fileSize = ftpClient.GetFileSize(folderPath + "/" + fileArray[i]);
+                            string modTime = ftpClient.getFileDate(folderPath + "/" + fileArray[i]);
                             System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem();
                             item.ImageIndex = i;
                             item.Text = fileArray[i];
-                            if (const_kb / 1024 / 1024 <= 0)
+                            if (fileSize / 1024 / 1024 <= 0)
                             {
-                                item.SubItems.Add((const_kb / 1024).ToString() + "KB");
+                                item.SubItems.Add((fileSize / 1024).ToString() + "KB");
                             }
                             else
                             {
-                                item.SubItems.Add((const_kb / 1024 / 1024).ToString() + "." + (const_kb % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB");
+                                item.SubItems.Add((fileSize / 1024 / 1024).ToString() + "." + (fileSize % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB");
                             }
                             item.SubItems.Add(modTime);
                             item.SubItems.Add((i + 1).ToString());
@@ -638,8 +638,8 @@ namespace ObvoVio
         {
             try
             {
-                FtpUpDown my = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
-                string[] fileArray = my.GetDirectoryAllList(folderPath);
+                FtpUpDown ftpClient = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
+                string[] fileArray = ftpClient.GetDirectoryAllList(folderPath);
                 if (null != fileArray)
                 {
                     for (int i = 0; i < fileArray.Length - 1; i++)
@@ -683,8 +683,8 @@ namespace ObvoVio
         }
         private void button1_Click(object sender, EventArgs e)
         {
-            FtpUpDown my = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
-            bool bDown = my.DownloadRar("C:/", "FenleRex/soft/", "RT-H1A03-17AW-K.rar");
+            FtpUpDown ftpClient = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
+            bool bDown = ftpClient.DownloadRar("C:/", "FenleRex/soft/", "RT-H1A03-17AW-K.rar");
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -697,8 +697,8 @@ namespace ObvoVio
         {
             try
             {
-                FtpUpDown my = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
-                string[] fileArray = my.GetFileList(remotingFolderUpdateData);
+                FtpUpDown ftpClient = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
+                string[] fileArray = ftpClient.GetFileList(remotingFolderUpdateData);
                 strPath = localFolder;
                 if (strPath.Trim() == "")
                 {

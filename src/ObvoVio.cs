@@ -375,12 +375,12 @@ namespace ObvoVio
                 pictureBoxFace.Image = null;
             }
             //检测驱动器类型
-            DriveInfo[] DriveInfo = System.IO.DriveInfo.GetDrives();
+            DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
 
             // All removable drives are scanned every second. strDrive ends up as the last one
             // found, and Detecting (with its FTP download) runs for each activated drive on every
             // tick.
-            foreach (DriveInfo drive in DriveInfo)
+            foreach (DriveInfo drive in drives)
             {
 
                 if (drive.DriveType == DriveType.Removable)//U盘连接
