@@ -592,12 +592,12 @@ namespace ObvoVio
                                                             }
                                                         }
                                                         timer1.Enabled = false;
-                                                        string sstr = pndUpdate.GetNewCompareTwoMapVer(sMapVer, sWebMapVer);
+                                                        string compareResult = pndUpdate.GetNewCompareTwoMapVer(sMapVer, sWebMapVer);
                                                         
-                                                        if (sstr != "")
+                                                        if (compareResult != "")
                                                         {
                                                             //--------正常的地图版本小于0或者大于1--------
-                                                            switch (sstr)
+                                                            switch (compareResult)
                                                             {
                                                                 case "0":
                                                                     lblVersion.Text = "您当前的版本已是最新版本，无需升级！";
@@ -681,9 +681,9 @@ namespace ObvoVio
         {
             try
             {
-                foreach (char dbcv_unitmask in Volumes)
+                foreach (char letter in Volumes)
                 {
-                    strDrive = dbcv_unitmask.ToString();
+                    strDrive = letter.ToString();
                     System.IO.DriveInfo di = new System.IO.DriveInfo(strDrive);
                     if (di.IsReady)
                     {
@@ -1098,8 +1098,8 @@ namespace ObvoVio
                 {
                     sour1 = remotingFolderH;
                 }
-                System.Net.HttpWebRequest Myrp = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(sour1);
-                System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrp.GetResponse();
+                System.Net.HttpWebRequest Myrq = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(sour1);
+                System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse();
 
                 t = myrp.ContentLength;
                 myrp.Close();
@@ -1445,10 +1445,10 @@ namespace ObvoVio
                         if (File.Exists(datas[0].Trim()))                         //读取本地地图数据文件路径
                         {
                             pndUpdate = new BRILEROUpdateService();
-                            string serverMapVer = pndUpdate.GetNewCompareTwoMapVer(datas[1].ToString().Trim(), localMapVer);
-                            if (serverMapVer != "")
+                            string compareResult = pndUpdate.GetNewCompareTwoMapVer(datas[1].ToString().Trim(), localMapVer);
+                            if (compareResult != "")
                             {
-                                switch (serverMapVer)
+                                switch (compareResult)
                                 {
                                     case "0":
                                         ThreadStart childref = new ThreadStart(localSetUp);
@@ -1707,11 +1707,11 @@ namespace ObvoVio
                                                             sWebMapVer = GetWebXmlValue(strUrl, "MapInfo", "MapVer");
                                                         }
                                                     }
-                                                    string column1 = pndUpdate.GetNewCompareTwoMapVer(sMapVer, sWebMapVer);
-                                                    if (column1 != "")
+                                                    string compareResult = pndUpdate.GetNewCompareTwoMapVer(sMapVer, sWebMapVer);
+                                                    if (compareResult != "")
                                                     {
                                                         //--------正常的地图版本小于0或者大于1--------
-                                                        switch (column1)
+                                                        switch (compareResult)
                                                         {
                                                             case "0":
                                                             case "1":
