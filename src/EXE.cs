@@ -96,7 +96,7 @@ namespace ObvoVio
         /// <summary>        
         /// 解压lzh ,zip ,rar 压缩包        
         /// </summary>        
-        public static bool unRAR(string unRarPatch, string rarPatch)
+        public static bool unRAR(string unRarPath, string rarPath)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace ObvoVio
                 Process1.StartInfo.CreateNoWindow = true;
                 // "e" extracts without stored folder paths, "-y" answers yes to every prompt and
                 // "-ibck" runs WinRAR in the background.
-                Process1.StartInfo.Arguments = string.Concat(" e ", Quote(unRarPatch), " ", Quote(rarPatch), " -y -ibck");
+                Process1.StartInfo.Arguments = string.Concat(" e ", Quote(unRarPath), " ", Quote(rarPath), " -y -ibck");
                 Process1.Start();
                 Process1.WaitForExit();
                 if (Process1.HasExited)
@@ -167,11 +167,11 @@ namespace ObvoVio
 
         /*********************************************** 
          * 解压缩 RAR 文件 
-         * unRarPatch:解压后放置路径 
-         * rarPatch:rar文件的绝对路径 
+         * unRarPath:解压后放置路径 
+         * rarPath:rar文件的绝对路径 
          * rarName：RAR文件名 
          * *********************************************/
-        public static bool unCompressRAR(string unRarPatch, string rarPatch, string rarName)
+        public static bool unCompressRAR(string unRarPath, string rarPath, string rarName)
         {
             bool isReturn = false;
             try
@@ -186,15 +186,15 @@ namespace ObvoVio
                 string Argument;
                 System.Diagnostics.ProcessStartInfo startInfo;
                 Process p;
-                if (!Directory.Exists(unRarPatch))
+                if (!Directory.Exists(unRarPath))
                 {
-                    Directory.CreateDirectory(unRarPatch);
+                    Directory.CreateDirectory(unRarPath);
                 }
-                Argument = "x " + Quote(rarName) + " " + Quote(unRarPatch) + " -y ";
+                Argument = "x " + Quote(rarName) + " " + Quote(unRarPath) + " -y ";
                 startInfo = new System.Diagnostics.ProcessStartInfo();
                 startInfo.FileName = val;                            //调用WINRAR.EXE文件 
                 startInfo.Arguments = Argument;                      //传入解压参数 
-                startInfo.WorkingDirectory = rarPatch;
+                startInfo.WorkingDirectory = rarPath;
                 p = new Process();
                 p.StartInfo = startInfo;
                 p.Start();                                  //开始解压 
@@ -265,7 +265,7 @@ namespace ObvoVio
             return temp;
         }  
 
-        public static bool unCompressRAR(string unRarPatch, string rarPatch, string rarName, ProgressBar pgBarShow)
+        public static bool unCompressRAR(string unRarPath, string rarPath, string rarName, ProgressBar pgBarShow)
         {
             bool isReturn = false;
             try
@@ -275,11 +275,11 @@ namespace ObvoVio
                 string val;
                 //获得bar文件大小配合 Compress压缩时进度条的显示　 
                 var tempValue = 0L;
-                System.IO.FileInfo finfo = new System.IO.FileInfo(rarPatch);
+                System.IO.FileInfo finfo = new System.IO.FileInfo(rarPath);
                 var totalSize = finfo.Length;                               //RAR压缩包大小 
                 // The size of the target folder is read before the folder is created below, so a
                 // folder that does not exist yet counts as 0.
-                long unRarSize = Directory.Exists(unRarPatch) ? FolderSizeIo(unRarPatch) : 0;                  //解压出来的文件大小 
+                long unRarSize = Directory.Exists(unRarPath) ? FolderSizeIo(unRarPath) : 0;                  //解压出来的文件大小 
 
                 // Convert.ToInt32 throws OverflowException for archives larger than int.MaxValue
                 // bytes. The catch below then resets the bar and returns false.
@@ -292,17 +292,17 @@ namespace ObvoVio
                 string Argument;
                 System.Diagnostics.ProcessStartInfo startInfo;
                 Process p;
-                if (!Directory.Exists(unRarPatch))
+                if (!Directory.Exists(unRarPath))
                 {
-                    Directory.CreateDirectory(unRarPatch);
+                    Directory.CreateDirectory(unRarPath);
                 }
-                Argument = "x " + Quote(rarName) + " " + Quote(unRarPatch) + " -y";  //Winrar 解压缩参数 
+                Argument = "x " + Quote(rarName) + " " + Quote(unRarPath) + " -y";  //Winrar 解压缩参数 
                 startInfo = new System.Diagnostics.ProcessStartInfo();
                 startInfo.FileName = val;
                 startInfo.Arguments = Argument;
                 startInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
-                // rarPatch is the archive itself (its size fills the bar): WinRAR runs in its folder.
-                startInfo.WorkingDirectory = Path.GetDirectoryName(rarPatch);
+                // rarPath is the archive itself (its size fills the bar): WinRAR runs in its folder.
+                startInfo.WorkingDirectory = Path.GetDirectoryName(rarPath);
                 p = new Process();
                 p.StartInfo = startInfo;
                 p.Start();

@@ -23,7 +23,7 @@ namespace ObvoVio
         public string strPath = "";
         public string strName = "";
         public string fileName = "";
-        public string strFag = "";
+        public string strFlag = "";
         private string strTagTxt = "";
 
         private ProgressBar pgBarShow;
@@ -34,14 +34,14 @@ namespace ObvoVio
             InitializeComponent();
         }
 
-        public FrmProgressBar(string name, string path, string filename,string sign,string fag)
+        public FrmProgressBar(string name, string path, string filename,string sign,string flag)
         {
             InitializeComponent();
             strName = name;
             strPath = path;
             fileName = filename;
             strSign = sign;
-            strFag = fag;
+            strFlag = flag;
         }
 
 
@@ -116,7 +116,7 @@ namespace ObvoVio
                 FtpUpDown ftpClient = new FtpUpDown(ftpServerIp, ftpUserId, ftpPassword);
                 //文件下载                
                 bool result ;
-                if (strFag == "YJSJ")//下载地图文件
+                if (strFlag == "YJSJ")//下载地图文件
                 {
                     result = ftpClient.Download(strPath, fileName, lblMsg);
                     if (result)
@@ -172,7 +172,7 @@ namespace ObvoVio
                     this.Close();
                     return;
                 }
-                if (strFag == "ZLGX")//资料更新
+                if (strFlag == "ZLGX")//资料更新
                 {
                     result = ftpClient.Download(strPath, fileName, pgBarShow);
                     if (result)
