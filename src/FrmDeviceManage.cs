@@ -53,8 +53,8 @@ namespace ObvoVio
                 // These are pie sweep angles in degrees for the free and used shares. Both values
                 // are divided by the same constant, so it cancels out. For example, total 500 GB
                 // and free 125 GB gives 90 degrees free and 270 degrees used.
-                float Free = Convert.ToSingle(360 * (Convert.ToSingle(freeSpace / 100000000000) / Convert.ToSingle(totalSpace / 100000000000)));
-                float Used = Convert.ToSingle(360 * (Convert.ToSingle((totalSpace - freeSpace) / 100000000000) / Convert.ToSingle(totalSpace / 100000000000)));
+                float Free = 360 * ((freeSpace / 100000000000) / (totalSpace / 100000000000));
+                float Used = 360 * (((totalSpace - freeSpace) / 100000000000) / (totalSpace / 100000000000));
                 
                 // The free slice starts at 0 degrees and the used slice starts where the free
                 // slice ends, so together they cover the full 360 degrees.

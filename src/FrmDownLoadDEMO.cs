@@ -886,7 +886,7 @@ namespace ObvoVio
                     System.IO.Stream so = new System.IO.FileStream(filename, System.IO.FileMode.Create);
                     long totalDownloadedByte = 0;
                     byte[] by = new byte[202400000];
-                    int osize = st.Read(by, 0, (int)by.Length);
+                    int osize = st.Read(by, 0, by.Length);
                     while (osize > 0)
                     {
                         if (bw.CancellationPending)
@@ -898,7 +898,7 @@ namespace ObvoVio
                         {
                             totalDownloadedByte = osize + totalDownloadedByte;
                             so.Write(by, 0, osize);
-                            osize = st.Read(by, 0, (int)by.Length);
+                            osize = st.Read(by, 0, by.Length);
                             long a = totalDownloadedByte;
                             if (a < 0)
                             {

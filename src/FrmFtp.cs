@@ -315,7 +315,7 @@ namespace ObvoVio
                 100u,
                 ref shinfo,
                 0,
-                (uint)((uint)SHGFI.SHGFI_ICON | (uint)SHGFI.SHGFI_USEFILEATTRIBUTES | (smallIcon ? 1u : (uint)SHGFI.SHGFI_LARGEICON)));
+                (uint)SHGFI.SHGFI_ICON | (uint)SHGFI.SHGFI_USEFILEATTRIBUTES | (smallIcon ? 1u : (uint)SHGFI.SHGFI_LARGEICON));
             if (ret > 0)
             {
                 icon = Icon.FromHandle(shinfo.hIcon);
@@ -483,7 +483,7 @@ namespace ObvoVio
         {
             if (lstView.SelectedItems.Count > 0)
             {
-                DownSaveFileDialog.FileName = (string)this.lstView.SelectedItems[0].Text;
+                DownSaveFileDialog.FileName = this.lstView.SelectedItems[0].Text;
                 DialogResult resultDown = DownSaveFileDialog.ShowDialog();
                 if (resultDown != DialogResult.OK)
                 {
@@ -503,7 +503,7 @@ namespace ObvoVio
                                     "道道通助手：",MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 if (result == DialogResult.OK)
                 {
-                    FrmProgressBar pg = new FrmProgressBar((string)this.lstView.SelectedItems[0].Text, strPath, path, strSign, "");
+                    FrmProgressBar pg = new FrmProgressBar(this.lstView.SelectedItems[0].Text, strPath, path, strSign, "");
                     pg.ShowDialog();                  
                 }
             }
