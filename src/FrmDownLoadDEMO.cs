@@ -532,29 +532,29 @@ namespace ObvoVio
 
                                     strMsg = "以下是你当前" + "磁盘信息：" + "\n\n";
 
-                                    if ((driveinfo.TotalFreeSpace / 1024 / 1024) <= 0)
+                                    if ((driveinfo.TotalFreeSpace / KB / KB) <= 0)
                                     {
-                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace / 1024).ToString() + "KB";
+                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace / KB).ToString() + "KB";
                                     }
                                     else
                                     {
-                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace / 1024 / 1024).ToString() + "." + (driveinfo.TotalFreeSpace % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
+                                        strMsg += "\n\n" + "磁盘剩余容量：" + (driveinfo.TotalFreeSpace / KB / KB).ToString() + "." + (driveinfo.TotalFreeSpace % (KB * KB) * 100 / (KB * KB)).ToString("00") + "MB";
                                     }
-                                    if (((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / 1024 / 1024) <= 0)
+                                    if (((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / KB / KB) <= 0)
                                     {
-                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / 1024).ToString() + "KB";
-                                    }
-                                    else
-                                    {
-                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / 1024 / 1024).ToString() + "." + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
-                                    }
-                                    if ((driveinfo.TotalSize / 1024 / 1024) <= 0)
-                                    {
-                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize / 1024).ToString() + "KB";
+                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / KB).ToString() + "KB";
                                     }
                                     else
                                     {
-                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize / 1024 / 1024).ToString() + "." + (driveinfo.TotalSize % (1024 * 1024) * 100 / (1024 * 1024)).ToString("00") + "MB";
+                                        strMsg = strMsg + "\n\n" + "磁盘已用容量：" + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) / KB / KB).ToString() + "." + ((driveinfo.TotalSize - driveinfo.TotalFreeSpace) % (KB * KB) * 100 / (KB * KB)).ToString("00") + "MB";
+                                    }
+                                    if ((driveinfo.TotalSize / KB / KB) <= 0)
+                                    {
+                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize / KB).ToString() + "KB";
+                                    }
+                                    else
+                                    {
+                                        strMsg = strMsg + "\n\n" + "总容量：" + (driveinfo.TotalSize / KB / KB).ToString() + "." + (driveinfo.TotalSize % (KB * KB) * 100 / (KB * KB)).ToString("00") + "MB";
                                     }
                                     if (driveinfo.IsReady)
                                     {
@@ -569,7 +569,7 @@ namespace ObvoVio
                                                 lblVersion.Text = "序列号:" + strSerial;
                                                 if (strSerial != "")
                                                 {
-                                                    sWebMapVer = GetWebXmlValue("http://www.mapupdate.example:722/", "MapInfo", "MapVer");
+                                                    sWebMapVer = GetWebXmlValue(strUrl, "MapInfo", "MapVer");
 
                                                     pndUpdate = new BRILEROUpdateService();
                                                     string str = pndUpdate.CheckVerInfo(strSerial, ref sMapVer);
@@ -2245,7 +2245,7 @@ namespace ObvoVio
         {
             if (IsConnected())
             {
-                sWebMapVer = GetWebXmlValue("http://www.mapupdate.example:722/", "MapInfo", "MapVer");
+                sWebMapVer = GetWebXmlValue(strUrl, "MapInfo", "MapVer");
                 if (strSerial != "")
                 {
                     pndUpdate = new BRILEROUpdateService();

@@ -65,7 +65,7 @@ namespace ObvoVio
         public Icon GetFileIcon(string p_Path)
         {
             SHFILEINFO shinfo = new SHFILEINFO();
-            if (IntPtr.Zero.Equals(SHGetFileInfo(p_Path, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), 0x0000 | 0x000000100 | 0x000000010)))
+            if (IntPtr.Zero.Equals(SHGetFileInfo(p_Path, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (uint)(SHGFI.SHGFI_LARGEICON | SHGFI.SHGFI_ICON | SHGFI.SHGFI_USEFILEATTRIBUTES))))
                 return null;
             Icon icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
             return icon;
@@ -77,7 +77,7 @@ namespace ObvoVio
         public Icon GetDirectoryIcon()
         {
             SHFILEINFO shinfo = new SHFILEINFO();
-            if (IntPtr.Zero.Equals(SHGetFileInfo("", 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), 0x0000 | 0x000000100)))
+            if (IntPtr.Zero.Equals(SHGetFileInfo("", 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (uint)(SHGFI.SHGFI_LARGEICON | SHGFI.SHGFI_ICON))))
                 return null;
             Icon icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
             return icon;
