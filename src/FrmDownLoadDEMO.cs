@@ -1358,8 +1358,7 @@ namespace ObvoVio
         public long FileSize(string TargetFile)
         {
             System.IO.FileInfo file = new System.IO.FileInfo(TargetFile);
-            long flength = file.Length;
-            return flength;
+            return file.Length;
         }
         #endregion
 
@@ -1890,8 +1889,7 @@ namespace ObvoVio
             Encoding encoding = GetEncoding(path, Encoding.GetEncoding("GB18030"));   //文件编码处理
             using (StreamReader reader = new StreamReader(path, encoding))
             {
-                string str = reader.ReadToEnd();
-                return str;
+                return reader.ReadToEnd();
             }
         }
         /// <summary>
@@ -1988,8 +1986,7 @@ namespace ObvoVio
         private bool IsConnected()
         {
             int i = 0;
-            bool connState = InternetGetConnectedState(out i, 0);
-            return connState;
+            return InternetGetConnectedState(out i, 0);
         }
         #endregion
 

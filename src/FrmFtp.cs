@@ -330,8 +330,7 @@ namespace ObvoVio
                 return null;
             else
             {
-                Icon icon = Icon.FromHandle(info.hIcon);
-                return icon;
+                return Icon.FromHandle(info.hIcon);
             }
         }
         public Icon GetDirectoryIcon()
@@ -341,8 +340,7 @@ namespace ObvoVio
                 return null;
             else
             {
-                Icon icon = Icon.FromHandle(info.hIcon);
-                return icon;
+                return Icon.FromHandle(info.hIcon);
             }
         }
 

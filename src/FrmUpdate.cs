@@ -67,8 +67,7 @@ namespace ObvoVio
             SHFILEINFO shinfo = new SHFILEINFO();
             if (IntPtr.Zero.Equals(SHGetFileInfo(p_Path, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (uint)(SHGFI.SHGFI_LARGEICON | SHGFI.SHGFI_ICON | SHGFI.SHGFI_USEFILEATTRIBUTES))))
                 return null;
-            Icon icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
-            return icon;
+            return System.Drawing.Icon.FromHandle(shinfo.hIcon);
         }
         /// <summary>
         /// 获取对应扩展名的系统图标
@@ -79,8 +78,7 @@ namespace ObvoVio
             SHFILEINFO shinfo = new SHFILEINFO();
             if (IntPtr.Zero.Equals(SHGetFileInfo("", 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (uint)(SHGFI.SHGFI_LARGEICON | SHGFI.SHGFI_ICON))))
                 return null;
-            Icon icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
-            return icon;
+            return System.Drawing.Icon.FromHandle(shinfo.hIcon);
         }
 
         [DllImport("shell32", CharSet = CharSet.Auto)]
